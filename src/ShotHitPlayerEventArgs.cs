@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ShotHitPlayerEventArgs : System.EventArgs
+{
+	private GameObject shot;
+	
+	public ShotHitPlayerEventArgs (GameObject go)
+	{
+		shot = go;
+	}
+	public GameObject Shot{
+		get{ return this.shot; }
+	}
+
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class SpawnCheckpointEventArgs : System.EventArgs
+{
+	private float score;
+	
+	public SpawnCheckpointEventArgs (float p)
+	{
+		this.score = p;
+	}
+	public float Score{
+		get{return this.score;}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class UISelectRight : MonoBehaviour
+{
+    private void OnClick()
+    {
+        EventManager.OnSelectionInputKey(InputAction.Right);
+    }
+}

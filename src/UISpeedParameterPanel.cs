@@ -1,0 +1,74 @@
+using UnityEngine;
+
+public class UISpeedParameterPanel : MonoBehaviour
+{
+    UIPanel panel = null;
+    int leftAnchor;
+    int rightAnchor;
+    int diffAnchor;
+    private float minValue;
+    private float maxValue;
+    bool initialized = false;
+
+    private void OnEnable()
+    {
+        EventManager.FocusPlayer += focusPlayerHandler;
+    }
+
+    private void OnDisable()
+    {
+        EventManager.FocusPlayer -= focusPlayerHandler;
+    }
+
+    private void focusPlayerHandler(object sender, FocusPlayerEventArgs e)
+    {
+        if (!initialized)
+        {
+            init();   
+        }
+
+        float speedPartial = (CoreConfig.Instance.players[e.FocusedPlayer].speedPlayer - minValue) / (maxValue - minValue);
+
+        panel.rightAnchor.absolute = panel.leftAnchor.absolute + Mathf.RoundToInt(speedPartial * diffAnchor);
+    }
+
+    private void init()
+    {
+        initialized = true;
+        panel = GetComponent<UIPanel>();
+        leftAnchor = panel.leftAnchor.absolute;
+        rightAnchor = panel.rightAnchor.absolute;
+        diffAnchor = rightAnchor - leftAnchor;
+        minValue = getMin() - 10f;
+        maxValue = getMax();
+    }
+
+    private float getMin()
+    {
+        float minValue = 1e+06f;
+
+        for (int i = 0; i < CoreConfig.Instance.players.Count; i++)
+        {
+            if (minValue > CoreConfig.Instance.players[i].speedPlayer)
+            {
+                minValue = (float)CoreConfig.Instance.players[i].speedPlayer;
+            }
+        }
+
+        return minValue;
+    }
+    private float getMax()
+    {
+        float maxValue = -1e+06f;
+
+        for (int i = 0; i < CoreConfig.Instance.players.Count; i++)
+        {
+            if (maxValue < CoreConfig.Instance.players[i].speedPlayer)
+            {
+                maxValue = (float)CoreConfig.Instance.players[i].speedPlayer;
+            }
+        }
+
+        return maxValue;
+    }
+}

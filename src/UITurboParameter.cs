@@ -1,0 +1,66 @@
+using UnityEngine;
+
+public class UITurboParameter : MonoBehaviour
+{
+    UISprite sprite = null;
+    private float minValue;
+    private float maxValue;
+    bool initialized = false;
+
+    private void OnEnable()
+    {
+        EventManager.FocusPlayer += focusPlayerHandler;
+    }
+
+    private void OnDisable()
+    {
+        EventManager.FocusPlayer -= focusPlayerHandler;
+    }
+
+    private void focusPlayerHandler(object sender, FocusPlayerEventArgs e)
+    {
+        if (!initialized)
+        {
+            init();   
+        }
+
+        sprite.fillAmount = (CoreConfig.Instance.players[e.FocusedPlayer].turboSpeedInc - minValue) / (maxValue - minValue);
+    }
+
+    private void init()
+    {
+        initialized = true;
+        sprite = GetComponent<UISprite>();
+        minValue = getMin() - 20f;
+        maxValue = getMax();
+    }
+
+    private float getMin()
+    {
+        float minValue = 1e+06f;
+
+        for (int i = 0; i < CoreConfig.Instance.players.Count; i++)
+        {
+            if (minValue > CoreConfig.Instance.players[i].turboSpeedInc)
+            {
+                minValue = (float)CoreConfig.Instance.players[i].turboSpeedInc;
+            }
+        }
+
+        return minValue;
+    }
+    private float getMax()
+    {
+        float maxValue = -1e+06f;
+
+        for (int i = 0; i < CoreConfig.Instance.players.Count; i++)
+        {
+            if (maxValue < CoreConfig.Instance.players[i].turboSpeedInc)
+            {
+                maxValue = (float)CoreConfig.Instance.players[i].turboSpeedInc;
+            }
+        }
+
+        return maxValue;
+    }
+}
