@@ -52,7 +52,7 @@ public class Scene
     // Race time goes on with the frames, as the gameplay beyond this code would have it.
     public static void Play(float seconds)
     {
-        for (float t = 0f; t < seconds; t += Time.deltaTime)
+        for (int frame = Mathf.RoundToInt(seconds / Time.deltaTime); frame > 0; frame--)
         {
             GameplayData.RaceTime += Time.deltaTime;
             Host.Frame();
