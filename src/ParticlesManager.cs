@@ -200,6 +200,9 @@ public class ParticlesManager : MonoBehaviour {
 		this.disableAll ();
 		this.addEventListeners ();
 	}
+	void OnDestroy () {
+		this.removeEventListeners ();
+	}
 	private void addEventListeners(){
 		EventManager.TakeTurbo += new EventManager.TakeTurboEventHandler (this.takeTurboHandler);
 		EventManager.EnableTurbo += new EventManager.EnableTurboEventHandler (this.enableTurboHandler);
@@ -216,6 +219,8 @@ public class ParticlesManager : MonoBehaviour {
 		EventManager.TakeTurbo -= new EventManager.TakeTurboEventHandler (this.takeTurboHandler);
 		EventManager.EnableTurbo -= new EventManager.EnableTurboEventHandler (this.enableTurboHandler);
 		EventManager.DisableTurbo -= new EventManager.DisableTurboEventHandler (this.disableTurboHandler);
+		EventManager.EnableSlipSteam -= new EventManager.EnableSlipSteamEventHandler (this.enableSlipSteamHandler);
+		EventManager.DisableSlipSteam -= new EventManager.DisableSlipSteamEventHandler (this.disableSlipSteamHandler);
 		EventManager.PlayerHit -= new EventManager.PlayerHitEventHandler (this.playerHitHandler);
 		EventManager.OpponentHit -= new EventManager.OpponentHitEventHandler (this.opponentHitHandler);
 		EventManager.OpponentExplosion -= new EventManager.OpponentExplosionEventHandler (this.opponentExplosionHandler);

@@ -15,6 +15,12 @@ public class UITimeBar : MonoBehaviour
         EventManager.CheckpointCrossing += checkpointCrossingHandler;
     }
 
+    private void OnDestroy()
+    {
+        EventManager.EndRace -= endRaceHandler;
+        EventManager.CheckpointCrossing -= checkpointCrossingHandler;
+    }
+
     private void OnEnable()
     {
         StartCoroutine(updateCheckpointTime());

@@ -19,6 +19,12 @@ public class UITimeBarPanel : MonoBehaviour
         EventManager.CheckpointCrossing += checkpointCrossingHandler;
     }
 
+    private void OnDestroy()
+    {
+        EventManager.EndRace -= endRaceHandler;
+        EventManager.CheckpointCrossing -= checkpointCrossingHandler;
+    }
+
     void initialize()
     {
         panel = GetComponent<UIPanel>();

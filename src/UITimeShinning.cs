@@ -13,6 +13,11 @@ public class UITimeShinning : MonoBehaviour
         EventManager.CheckpointCrossing += checkpointCrossingHandler;
     }
 
+    private void OnDestroy()
+    {
+        EventManager.CheckpointCrossing -= checkpointCrossingHandler;
+    }
+
     private void OnEnable()
     {
         sprite.enabled = false;

@@ -94,6 +94,11 @@ public class RaceEffectsTests : World
 
         EventManager.OnDisableSlipSteam();
         Assert.Empty(UnityEngine.Object.FindObjectsOfType<ParticleSystem>());
+
+        // Destroyed with its scene, the manager hears no more slipstream.
+        UnityEngine.Object.Destroy(scene.particles.gameObject);
+        EventManager.OnEnableSlipSteam();
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType<ParticleSystem>());
     }
 
     [Fact]
@@ -279,6 +284,14 @@ public class RaceEffectsTests : World
         Assert.True(scene.shinning.enabled);
         Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), scene.shinning.transform.localScale);
         Scene.Play(10f);
+        Assert.Equal(0.5f, scene.timeBar.fillAmount, 1);
+        Assert.InRange(scene.timeBarPanel.rightAnchor.absolute, 98, 102);
+
+        // Destroyed with their scene, the bars and the shine hear no more checkpoints or race end.
+        foreach (Component widget in new Component[] { scene.timeBar, scene.timeBarPanel, scene.shinning })
+            UnityEngine.Object.Destroy(widget.gameObject);
+        EventManager.OnCheckpointCrossing();
+        EventManager.OnEndRace();
         Assert.Equal(0.5f, scene.timeBar.fillAmount, 1);
         Assert.InRange(scene.timeBarPanel.rightAnchor.absolute, 98, 102);
     }
