@@ -37,13 +37,13 @@ public class UISpeedParameter : MonoBehaviour
 
     private float getMin()
     {
-        float minValue = 1e+06f;
+        float minValue = 1000000f;
 
         for (int i = 0; i < CoreConfig.Instance.players.Count; i++)
         {
             if (minValue > CoreConfig.Instance.players[i].speedPlayer)
             {
-                minValue = (float)CoreConfig.Instance.players[i].speedPlayer;
+                minValue = CoreConfig.Instance.players[i].speedPlayer;
             }
         }
 
@@ -51,13 +51,13 @@ public class UISpeedParameter : MonoBehaviour
     }
     private float getMax()
     {
-        float maxValue = -1e+06f;
+        float maxValue = -1000000f;
 
         for (int i = 0; i < CoreConfig.Instance.players.Count; i++)
         {
             if (maxValue < CoreConfig.Instance.players[i].speedPlayer)
             {
-                maxValue = (float)CoreConfig.Instance.players[i].speedPlayer;
+                maxValue = CoreConfig.Instance.players[i].speedPlayer;
             }
         }
 

@@ -37,13 +37,13 @@ public class UIStrengthParameter : MonoBehaviour
 
     private float getMin()
     {
-        float minValue = 1e+06f;
+        float minValue = 1000000f;
 
         for (int i = 0; i < CoreConfig.Instance.players.Count; i++)
         {
             if (minValue > Mathf.Abs(CoreConfig.Instance.players[i].hitSpeedDec))
             {
-                minValue = (float)Mathf.Abs(CoreConfig.Instance.players[i].hitSpeedDec);
+                minValue = Mathf.Abs(CoreConfig.Instance.players[i].hitSpeedDec);
             }
         }
 
@@ -51,13 +51,13 @@ public class UIStrengthParameter : MonoBehaviour
     }
     private float getMax()
     {
-        float maxValue = -1e+06f;
+        float maxValue = -1000000f;
 
         for (int i = 0; i < CoreConfig.Instance.players.Count; i++)
         {
             if (maxValue < Mathf.Abs(CoreConfig.Instance.players[i].hitSpeedDec))
             {
-                maxValue = (float)Mathf.Abs(CoreConfig.Instance.players[i].hitSpeedDec);
+                maxValue = Mathf.Abs(CoreConfig.Instance.players[i].hitSpeedDec);
             }
         }
 

@@ -37,13 +37,13 @@ public class UITurboParameter : MonoBehaviour
 
     private float getMin()
     {
-        float minValue = 1e+06f;
+        float minValue = 1000000f;
 
         for (int i = 0; i < CoreConfig.Instance.players.Count; i++)
         {
             if (minValue > CoreConfig.Instance.players[i].turboSpeedInc)
             {
-                minValue = (float)CoreConfig.Instance.players[i].turboSpeedInc;
+                minValue = CoreConfig.Instance.players[i].turboSpeedInc;
             }
         }
 
@@ -51,13 +51,13 @@ public class UITurboParameter : MonoBehaviour
     }
     private float getMax()
     {
-        float maxValue = -1e+06f;
+        float maxValue = -1000000f;
 
         for (int i = 0; i < CoreConfig.Instance.players.Count; i++)
         {
             if (maxValue < CoreConfig.Instance.players[i].turboSpeedInc)
             {
-                maxValue = (float)CoreConfig.Instance.players[i].turboSpeedInc;
+                maxValue = CoreConfig.Instance.players[i].turboSpeedInc;
             }
         }
 
