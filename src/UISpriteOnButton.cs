@@ -2,18 +2,18 @@ using UnityEngine;
 
 public class UISpriteOnButton : MonoBehaviour
 {
-    private UISprite myLabel;
-    private UISprite myFriend;
+    private UISprite mySprite;
+    private UISprite parentSprite;
 
     private void Start()
     {
-        myLabel = GetComponent<UISprite>();
+        mySprite = GetComponent<UISprite>();
 
-        myFriend = this.transform.parent.GetComponent<UISprite>();
+        parentSprite = this.transform.parent.GetComponent<UISprite>();
     }
 
     private void Update()
     {
-        myLabel.color = myFriend.color;
+        mySprite.color = parentSprite.color;
     }
 }
