@@ -19,7 +19,7 @@ public class UITimerText : MonoBehaviour
     {
         if (!UIManager.Instance.PauseSaveMeTimer)
         {
-            label.text = Mathf.FloorToInt((UIManager.Instance.DeadDuration - GameplayData.DeadCounter)).ToString();
+            label.text = Mathf.FloorToInt(UIManager.Instance.DeadDuration - GameplayData.DeadCounter).ToString();
         }
     }
 }
