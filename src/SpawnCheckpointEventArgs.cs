@@ -4,9 +4,9 @@ public class SpawnCheckpointEventArgs : System.EventArgs
 {
 	private float score;
 	
-	public SpawnCheckpointEventArgs (float p)
+	public SpawnCheckpointEventArgs (float score)
 	{
-		this.score = p;
+		this.score = score;
 	}
 	public float Score{
 		get{return this.score;}

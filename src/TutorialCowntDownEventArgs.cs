@@ -4,9 +4,9 @@ public class TutorialCowntDownEventArgs : System.EventArgs
 {
 	private float cowntDown;
 	
-	public TutorialCowntDownEventArgs (float c)
+	public TutorialCowntDownEventArgs (float cowntDown)
 	{
-		this.cowntDown = c;
+		this.cowntDown = cowntDown;
 	}
 	public float CowntDown{
 		get{ return this.cowntDown; }
